@@ -146,6 +146,10 @@ public class UI_Button_Actions : MonoBehaviour
 
     public void Home_OnClick()
     {
+        // A new round: player one chooses first, and the last battle's taps and flags are cleared.
+        GlobalData.currentPlayer = GlobalData.winningPlayer = 0;
+        GlobalData.playerOneClickTime = GlobalData.playerTwoClickTime = GlobalData.timeExploded = null;
+        GlobalData.afterSmash = GlobalData.shouldExplode = GlobalData.explosionComplete = GlobalData.finished = false;
         SceneManager.LoadScene(0);
     }
 }

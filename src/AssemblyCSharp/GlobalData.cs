@@ -5,8 +5,8 @@ using UnityEngine;
 namespace AssemblyCSharp
 {
     /// <summary>
-    /// State shared across scene loads; nothing here resets it, so a second round starts with the
-    /// previous round's flags and click times.
+    /// State shared across scene loads; UI_Button_Actions.Home_OnClick resets the round's part of it
+    /// for the next round.
     /// </summary>
     public static class GlobalData
     {
