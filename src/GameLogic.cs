@@ -14,6 +14,10 @@ public class GameLogic : MonoBehaviour
     void Start()
     {
         startTime = DateTime.Now;
+        // Each load of the battle is a new round: the last battle's taps, flags and winner are cleared.
+        GlobalData.winningPlayer = 0;
+        GlobalData.playerOneClickTime = GlobalData.playerTwoClickTime = GlobalData.timeExploded = null;
+        GlobalData.afterSmash = GlobalData.shouldExplode = GlobalData.explosionComplete = GlobalData.finished = false;
     }
 
     // Update is called once per frame

@@ -146,10 +146,8 @@ public class UI_Button_Actions : MonoBehaviour
 
     public void Home_OnClick()
     {
-        // A new round: player one chooses first, and the last battle's taps and flags are cleared.
-        GlobalData.currentPlayer = GlobalData.winningPlayer = 0;
-        GlobalData.playerOneClickTime = GlobalData.playerTwoClickTime = GlobalData.timeExploded = null;
-        GlobalData.afterSmash = GlobalData.shouldExplode = GlobalData.explosionComplete = GlobalData.finished = false;
+        // A new round: player one chooses first.
+        GlobalData.currentPlayer = 0;
         SceneManager.LoadScene(0);
     }
 }

@@ -135,20 +135,23 @@ public class GameTests
     }
 
     [Fact]
-    public void SecondRoundAfterHomeStartsClean()
+    public void EachRoundStartsClean()
     {
         ChooseBoth();
         FramesUntil("Countdown: SMASH");
         Play("Player1_OnClick", "Player2_OnClick");
         FramesUntil("Player2Planet: spriteMercuryDead");
 
-        Play("Home_OnClick", "NextScene", "Choose_OnClick", "Ready_OnClick", "PreviousPlanet", "Choose_OnClick", "Ready_OnClick");
-        Assert.StartsWith("scene 3\n  Player1: x -4.0\n  Player1Planet: spriteMercury\n", Host.Screen());
-        Assert.Contains("Player2Planet: spriteNepture\n", Host.Screen());
+        // The battle again without Home: player two confirms the items once more.
+        Play("Back", "Ready_OnClick");
         FramesUntil("Countdown: 3");
         FramesUntil("Countdown: SMASH");
         Play("Player2_OnClick", "Player1_OnClick");
-        FramesUntil("Player1Planet: spriteMercuryDead");
-        Assert.Contains("Player2Planet: spriteNepture\n  Player2Item1: spriteCape", Host.Screen());
+        FramesUntil("Player1Planet: spriteVenusDead");
+        Assert.Contains("Player2Planet: spriteMercury\n  Player2Item1: spriteCape", Host.Screen());
+
+        Play("Home_OnClick", "NextScene", "Choose_OnClick", "Ready_OnClick", "PreviousPlanet", "Choose_OnClick", "Ready_OnClick");
+        Assert.StartsWith("scene 3\n  Player1: x -4.0\n  Player1Planet: spriteMercury\n", Host.Screen());
+        Assert.Contains("Player2Planet: spriteNepture\n", Host.Screen());
     }
 }

@@ -5,8 +5,8 @@ using UnityEngine;
 namespace AssemblyCSharp
 {
     /// <summary>
-    /// State shared across scene loads; UI_Button_Actions.Home_OnClick resets the round's part of it
-    /// for the next round.
+    /// State shared across scene loads; GameLogic.Start resets the battle's part of it each time the
+    /// battle loads, and UI_Button_Actions.Home_OnClick lets player one choose first again.
     /// </summary>
     public static class GlobalData
     {
